@@ -173,8 +173,8 @@ namespace App.Holders
                     {
                         this.Text = m_strLastText;
                     }
-                    base.OnTextChanged(e);
                 }
+                base.OnTextChanged(e);
                 isTextChanging = Convert.ToBoolean(0);
             }
 

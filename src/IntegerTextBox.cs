@@ -106,15 +106,12 @@ namespace App.Holders
                 isTextChanging = Convert.ToBoolean(1);
                 if (txtVal.Length > 5000)
                 {
-                    if (HTXT_Func.isValidNumber(txtVal, out val))
-                    {
-                        base.OnTextChanged(e);
-                    }
-                    else
+                    if (!HTXT_Func.isValidNumber(txtVal, out val))
                     {
                         this.Text = m_strLastText;
                     }
                 }
+                base.OnTextChanged(e);
                 isTextChanging = Convert.ToBoolean(0);
             }
         }

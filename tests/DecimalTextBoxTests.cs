@@ -106,6 +106,10 @@ public class DecimalTextBoxTests
         DecimalTextBox box = new DecimalTextBox();
         using (Host(box))
         {
+            string seen = null;
+            box.TextChanged += (sender, e) => seen = box.Text;
+            box.Text = "12.5";
+            Assert.Equal("12.5", seen);
             box.Text = "1." + new string('5', 5000);
             Assert.Equal(4099, box.Text.Length);
             Assert.Equal(4099, box.SelectionStart);

@@ -56,10 +56,15 @@ public class IntegerTextBoxTests
         IntegerTextBox box = new IntegerTextBox();
         using (Host(box))
         {
+            string seen = null;
+            box.TextChanged += (sender, e) => seen = box.Text;
+            box.Text = "55";
+            Assert.Equal("55", seen);
             box.Text = new string('0', 5000) + "42";
             Assert.Equal(5002, box.Text.Length);
             box.Text = new string('4', 5001);
             Assert.Equal("0", box.Text);
+            Assert.Equal("0", seen);
         }
     }
 }
