@@ -55,7 +55,7 @@ namespace App.Holders
 
             NumberFormatInfo varNumberFormat = Application.CurrentCulture.NumberFormat;
             clDecSeparator = varNumberFormat.NumberDecimalSeparator.ToCharArray()[0];
-            isTextChanging = Convert.ToBoolean(0);
+            isTextChanging = false;
 		}
 
 		#endregion
@@ -73,14 +73,14 @@ namespace App.Holders
             if (SelectAllOnClick && !m_blCommaSepChanged
                 && this.SelectionLength == 0 && !this.ReadOnly)
             {
-                m_blCommaSepChanged = Convert.ToBoolean(1);
+                m_blCommaSepChanged = true;
                 this.SelectAll();
             }
             base.OnMouseUp(args);
         }
         protected override void OnLeave(EventArgs e)
         {
-            m_blCommaSepChanged = Convert.ToBoolean(0);
+            m_blCommaSepChanged = false;
             base.OnLeave(e);
         }
         protected override void OnPaint(PaintEventArgs pe)
@@ -160,7 +160,7 @@ namespace App.Holders
             // into a no-op.
             if (!isTextChanging)
             {
-                isTextChanging = Convert.ToBoolean(1);
+                isTextChanging = true;
                 if (txtVal.Length > 5000)
                 {
                     if (this.Text.IndexOf(clDecSeparator) > 0)
@@ -175,7 +175,7 @@ namespace App.Holders
                     }
                 }
                 base.OnTextChanged(e);
-                isTextChanging = Convert.ToBoolean(0);
+                isTextChanging = false;
             }
 
 

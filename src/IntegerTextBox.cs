@@ -30,7 +30,7 @@ namespace App.Holders
 			InitializeComponent();
             this.m_strLastText = HLocaliseFn.get_testchn_chs_string("ctl0000");
             this.Text = m_strLastText;
-            isTextChanging = Convert.ToBoolean(0);
+            isTextChanging = false;
 		}
 
 		#endregion
@@ -103,7 +103,7 @@ namespace App.Holders
             // do nothing.
             if (!isTextChanging)
             {
-                isTextChanging = Convert.ToBoolean(1);
+                isTextChanging = true;
                 if (txtVal.Length > 5000)
                 {
                     if (!HTXT_Func.isValidNumber(txtVal, out val))
@@ -112,7 +112,7 @@ namespace App.Holders
                     }
                 }
                 base.OnTextChanged(e);
-                isTextChanging = Convert.ToBoolean(0);
+                isTextChanging = false;
             }
         }
 		/// <summary>
