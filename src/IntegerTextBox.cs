@@ -66,9 +66,9 @@ namespace App.Holders
         protected override void OnKeyDown(KeyEventArgs e)
         {
             CancelEventArgs args = new CancelEventArgs();
-            // 116 is Keys.F5. The restored text goes through OnValidating, and SuppressKeyPress
+            // The restored text goes through OnValidating, and SuppressKeyPress
             // keeps F5 from producing a KeyPress.
-            if (e.KeyValue == 116)
+            if (e.KeyCode == Keys.F5)
             {
                 this.Text = m_strLastText;
                 this.OnValidating(args);
