@@ -39,7 +39,7 @@ namespace App.Holders
         /// Becomes true once select-all-on-click has fired during the current focus, so later
         /// clicks place the caret normally. OnLeave clears it.
         /// </summary>
-        private bool m_blCommaSepChanged = false;
+        private bool m_blSelectAllDone = false;
         #endregion
         #region Constructor
 
@@ -70,17 +70,17 @@ namespace App.Holders
         {
             // Acting only when nothing is selected keeps a selection the user dragged out, and
             // ReadOnly boxes are left alone.
-            if (SelectAllOnClick && !m_blCommaSepChanged
+            if (SelectAllOnClick && !m_blSelectAllDone
                 && this.SelectionLength == 0 && !this.ReadOnly)
             {
-                m_blCommaSepChanged = true;
+                m_blSelectAllDone = true;
                 this.SelectAll();
             }
             base.OnMouseUp(args);
         }
         protected override void OnLeave(EventArgs e)
         {
-            m_blCommaSepChanged = false;
+            m_blSelectAllDone = false;
             base.OnLeave(e);
         }
         protected override void OnPaint(PaintEventArgs pe)
