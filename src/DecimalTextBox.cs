@@ -11,7 +11,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using HClsGenFn;
-using System.Globalization;
 using HLocalise;
 
 
@@ -53,8 +52,7 @@ namespace App.Holders
             //This is required to fix 400-5xa117 - Integer entry preceded by a space
             this.Text = m_strLastText;
 
-            NumberFormatInfo varNumberFormat = Application.CurrentCulture.NumberFormat;
-            clDecSeparator = varNumberFormat.NumberDecimalSeparator.ToCharArray()[0];
+            clDecSeparator = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             isTextChanging = false;
 		}
 
@@ -124,13 +122,12 @@ namespace App.Holders
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            CancelEventArgs args = new CancelEventArgs();
             // The restored text goes through OnValidating, and SuppressKeyPress
             // stops F5 from producing a KeyPress.
             if (e.KeyCode == Keys.F5)
             {
                 this.Text = m_strLastText;
-                this.OnValidating(args);
+                this.OnValidating(new CancelEventArgs());
                 e.SuppressKeyPress = true;
             }
             else
@@ -146,8 +143,7 @@ namespace App.Holders
             }
             // The text is rebuilt from the returned double. ToString uses the current culture, so
             // the result shows the same separator as clDecSeparator.
-            double m_intLastText = HClsGenFn.HAT_FUNC.h11_Double(this.Text);
-            this.Text = m_intLastText.ToString();
+            this.Text = HAT_FUNC.h11_Double(this.Text).ToString();
             m_strLastText = this.Text;
             base.OnValidated(e);
         }

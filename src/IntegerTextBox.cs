@@ -65,13 +65,12 @@ namespace App.Holders
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            CancelEventArgs args = new CancelEventArgs();
             // The restored text goes through OnValidating, and SuppressKeyPress
             // keeps F5 from producing a KeyPress.
             if (e.KeyCode == Keys.F5)
             {
                 this.Text = m_strLastText;
-                this.OnValidating(args);
+                this.OnValidating(new CancelEventArgs());
                 e.SuppressKeyPress = true;
             }
             else
@@ -87,10 +86,9 @@ namespace App.Holders
             {
                 this.Text = HLocaliseFn.get_testchn_chs_string("ctl0000");
             }
-            long m_intLastText = HClsGenFn.HAT_FUNC.ll_Long(this.Text);
             // The text is rebuilt from the returned long, so the box always ends up holding that
             // number's ToString form.
-            this.Text = m_intLastText.ToString();
+            this.Text = HAT_FUNC.ll_Long(this.Text).ToString();
             m_strLastText = this.Text;
             base.OnValidated(e);
         }
