@@ -12,7 +12,7 @@ public class DecimalTextBoxTests
     }
 
     [Fact]
-    public void D1_TypingFilter_LetsThroughDigitsMinusAndOneSeparator()
+    public void TypingFilter_LetsThroughDigitsMinusAndOneSeparator()
     {
         Culture("en-US");
         DecimalTextBox box = new DecimalTextBox();
@@ -30,7 +30,7 @@ public class DecimalTextBoxTests
     }
 
     [Fact]
-    public void D1_D2_CommaCulture_TakesCommaAsTheSeparator()
+    public void CommaCulture_TakesCommaAsTheSeparator()
     {
         Culture("de-DE");
         DecimalTextBox box = new DecimalTextBox();
@@ -47,7 +47,7 @@ public class DecimalTextBoxTests
     [InlineData("", "0")]
     [InlineData("1-2", "0")]
     [InlineData("NaN", "0")]
-    public void D2_Validation_RebuildsTheTextThroughADouble(string typed, string shown)
+    public void Validation_RebuildsTheTextThroughADouble(string typed, string shown)
     {
         Culture("en-US");
         DecimalTextBox box = new DecimalTextBox();
@@ -59,7 +59,7 @@ public class DecimalTextBoxTests
     }
 
     [Fact]
-    public void D3_F5_PutsBackTheTextHeldWhenFocusArrived()
+    public void F5_PutsBackTheTextHeldWhenFocusArrived()
     {
         DecimalTextBox box = new DecimalTextBox();
         using (Host(box))
@@ -73,7 +73,7 @@ public class DecimalTextBoxTests
     }
 
     [Fact]
-    public void D4_SelectAllOnClick_SelectsOnTheFirstClickAfterFocus()
+    public void SelectAllOnClick_SelectsOnTheFirstClickAfterFocus()
     {
         SelectAllBox box = new SelectAllBox();
         using (Host(box))
@@ -100,7 +100,7 @@ public class DecimalTextBoxTests
     }
 
     [Fact]
-    public void D5_LongText_IsCutAtASeparatorOrPutBack()
+    public void LongText_IsCutAtASeparatorOrPutBack()
     {
         Culture("en-US");
         DecimalTextBox box = new DecimalTextBox();
@@ -123,7 +123,7 @@ public class DecimalTextBoxTests
     }
 
     [Fact]
-    public void B1_NewBoxesShowTheLocalisedStartValue()
+    public void NewBoxesShowTheLocalisedStartValue()
     {
         Assert.Equal("0", new DecimalTextBox().Text);
         Assert.Equal("0", new IntegerTextBox().Text);

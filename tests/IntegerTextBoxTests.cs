@@ -6,7 +6,7 @@ using static Drive;
 public class IntegerTextBoxTests
 {
     [Fact]
-    public void I1_TypingFilter_LetsThroughDigitsAndMinusOnly()
+    public void TypingFilter_LetsThroughDigitsAndMinusOnly()
     {
         IntegerTextBox box = new IntegerTextBox();
         using (Host(box))
@@ -22,7 +22,7 @@ public class IntegerTextBoxTests
     [InlineData("0042", "42")]
     [InlineData("", "0")]
     [InlineData("12.5", "0")]
-    public void I2_Validation_RebuildsTheTextThroughALong(string typed, string shown)
+    public void Validation_RebuildsTheTextThroughALong(string typed, string shown)
     {
         IntegerTextBox box = new IntegerTextBox();
         using (Host(box))
@@ -33,7 +33,7 @@ public class IntegerTextBoxTests
     }
 
     [Fact]
-    public void I3_F5_PutsBackTheStartValueThenTheLastValidatedText()
+    public void F5_PutsBackTheStartValueThenTheLastValidatedText()
     {
         IntegerTextBox box = new IntegerTextBox();
         using (Host(box))
@@ -51,7 +51,7 @@ public class IntegerTextBoxTests
     }
 
     [Fact]
-    public void I4_LongText_StaysOnlyWhenItIsAWholeNumber()
+    public void LongText_StaysOnlyWhenItIsAWholeNumber()
     {
         IntegerTextBox box = new IntegerTextBox();
         using (Host(box))
